@@ -192,15 +192,14 @@ public class AdsManagerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The panel reference is stored only on the daldador path, so a later completion on the other
-    /// path would use a stale or null panel.
+    /// The panel is kept on both ad paths so that the completion pays it.
     /// </summary>
     public void ShowRewardedUnlock(UnlockLevelScript tmp)
     {
         this.currRewarded = Rewarded.level;
+        this.unlockLevel = tmp;
         if (this.daldador)
         {
-            this.unlockLevel = tmp;
             this.RequestRewardBasedVideo();
             return;
         }
@@ -209,9 +208,9 @@ public class AdsManagerScript : MonoBehaviour
     public void ShowRez(PanelRezScript tmp)
     {
         this.currRewarded = Rewarded.rez;
+        this.panelRez = tmp;
         if (this.daldador)
         {
-            this.panelRez = tmp;
             if (this.daldador)
             {
                 this.RequestRewardBasedVideo();
@@ -223,9 +222,9 @@ public class AdsManagerScript : MonoBehaviour
     public void ShowBoost(PanelBoostScript tmp)
     {
         this.currRewarded = Rewarded.boost;
+        this.panelBoost = tmp;
         if (this.daldador)
         {
-            this.panelBoost = tmp;
             if (this.daldador)
             {
                 this.RequestRewardBasedVideo();

@@ -103,6 +103,7 @@ public class ShopCardsScript : MonoBehaviour
 		int heures = (24 - System.DateTime.Now.Hour) - 1;
 		int minutes = (60 - System.DateTime.Now.Minute) - 1;
 		int secondes = 60 - System.DateTime.Now.Second;
+		timeShop.text = string.Format("{0:00}:{1:00}:{2:00}", heures, minutes, secondes);
 	}
 
 	private void OnApplicationPause(bool paused)

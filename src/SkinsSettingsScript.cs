@@ -41,7 +41,7 @@ public class SkinsSettingsScript : MonoBehaviour
 
     public Skins skinsSelected;
 
-    private bool exist;
+    private static bool exist;
 
     void Awake()
     {

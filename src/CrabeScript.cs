@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Crab enemy; disabled keeps it off even when seen.
+/// </summary>
+public class CrabeScript : MonoBehaviour
+{
+	public bool disabled;
+}
