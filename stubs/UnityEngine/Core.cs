@@ -37,10 +37,7 @@ namespace UnityEngine
             List<GameObject> tree = go.Tree();
             foreach (GameObject g in tree.Where(g => g.activeInHierarchy).ToList())
             {
-                foreach (Behaviour b in g.components.OfType<Behaviour>().ToList())
-                {
-                    b.Wake(false);
-                }
+                g.Wake(false);
             }
             foreach (GameObject g in tree)
             {
@@ -104,11 +101,16 @@ namespace UnityEngine
             {
                 if (before[i] != tree[i].activeInHierarchy)
                 {
-                    foreach (Behaviour b in tree[i].components.OfType<Behaviour>().ToList())
-                    {
-                        b.Wake(value);
-                    }
+                    tree[i].Wake(value);
                 }
+            }
+        }
+
+        internal void Wake(bool on)
+        {
+            foreach (Behaviour b in components.OfType<Behaviour>().ToList())
+            {
+                b.Wake(on);
             }
         }
 
