@@ -40,6 +40,7 @@ public class ShopCardsScript : MonoBehaviour
 		card_a = PlayerPrefs.GetInt("card_a", -1);
 		card_b = PlayerPrefs.GetInt("card_b", -1);
 		card_c = PlayerPrefs.GetInt("card_c", -1);
+		cardTime = ReadTimestamp("cardTime", cardTime);
 
 		RefreshTimer();
 
@@ -64,6 +65,7 @@ public class ShopCardsScript : MonoBehaviour
 		int heures = (24 - System.DateTime.Now.Hour) - 1;
 		int minutes = (60 - System.DateTime.Now.Minute) - 1;
 		int secondes = 60 - System.DateTime.Now.Second;
+		cardTime = System.DateTime.Now.Add(new TimeSpan(heures, minutes, secondes));
 		
 		WriteTimestamp("cardTime", cardTime);
 
