@@ -133,14 +133,10 @@ public class AdsManagerScript : MonoBehaviour
         {
             this.RequestInterstitial(AdsManagerScript.DALDADOR_ADMOB);
         }
-        else
-        {
-        }
     }
 
-    private void RequestInterstitial(string tmp)
+    private void RequestInterstitial(string adUnitId)
     {
-        string adUnitId = tmp;
     }
 
     public void DefinePausePanel(PanelPauseScript panel)
@@ -194,52 +190,39 @@ public class AdsManagerScript : MonoBehaviour
     /// <summary>
     /// The panel is kept on both ad paths so that the completion pays it.
     /// </summary>
-    public void ShowRewardedUnlock(UnlockLevelScript tmp)
+    public void ShowRewardedUnlock(UnlockLevelScript panel)
     {
         this.currRewarded = Rewarded.level;
-        this.unlockLevel = tmp;
+        this.unlockLevel = panel;
         if (this.daldador)
         {
             this.RequestRewardBasedVideo();
-            return;
         }
     }
 
-    public void ShowRez(PanelRezScript tmp)
+    public void ShowRez(PanelRezScript panel)
     {
         this.currRewarded = Rewarded.rez;
-        this.panelRez = tmp;
+        this.panelRez = panel;
         if (this.daldador)
         {
-            if (this.daldador)
-            {
-                this.RequestRewardBasedVideo();
-                return;
-            }
+            this.RequestRewardBasedVideo();
         }
     }
 
-    public void ShowBoost(PanelBoostScript tmp)
+    public void ShowBoost(PanelBoostScript panel)
     {
         this.currRewarded = Rewarded.boost;
-        this.panelBoost = tmp;
+        this.panelBoost = panel;
         if (this.daldador)
         {
-            if (this.daldador)
-            {
-                this.RequestRewardBasedVideo();
-                return;
-            }
+            this.RequestRewardBasedVideo();
         }
     }
 
     public void ForceAds()
     {
-        int num = (int)Time.realtimeSinceStartup;
-        if (this.daldador)
-        {
-        }
-        else
+        if (!this.daldador)
         {
             this.CancelPause();
         }

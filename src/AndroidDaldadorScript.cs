@@ -19,10 +19,10 @@ public class AndroidDaldadorScript : MonoBehaviour
 
     private void SetActivityInNativePlugin()
     {
-        AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         // GetJavaObject returns null here, so this call would throw if reached.
-        this.GetJavaObject().Call("setActivity", androidJavaObject);
+        this.GetJavaObject().Call("setActivity", currentActivity);
     }
 
     private void ShowTargetInfo()
