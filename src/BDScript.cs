@@ -67,7 +67,6 @@ public class BDScript : MonoBehaviour
         if (this.pos < 8)
         {
             this.StartCoroutine("ShowBD");
-            yield break;
         }
         else
         {
@@ -75,17 +74,14 @@ public class BDScript : MonoBehaviour
             this.panelTuto.NextStep();
             this.music.Play();
             base.gameObject.SetActive(false);
-            yield break;
         }
     }
 
     private void HideAll()
     {
-        GameObject[] array = this.plans;
-        for (int i = 0; i < array.Length; i++)
+        foreach (GameObject plan in this.plans)
         {
-            GameObject gameObject = array[i];
-            gameObject.SetActive(false);
+            plan.SetActive(false);
         }
     }
 }

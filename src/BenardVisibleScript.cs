@@ -38,6 +38,5 @@ public class BenardVisibleScript : MonoBehaviour
         this.myAnimator.Play("Emergence");
         yield return new WaitForSeconds(1f);
         this.imageAnim.Play("popChat");
-        yield break;
     }
 }
