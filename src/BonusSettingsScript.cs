@@ -40,7 +40,7 @@ public class BonusSettingsScript : MonoBehaviour
             return;
         }
         this.settings = GameObject.Find("GameSettings").GetComponent<GameSettingsScript>();
-        this.useTnt = new float[8];
+        this.useTnt = new float[BonusSettingsScript.maxLevel];
         // Index 0 is the base value and later entries are per-level increments; e.g. TNT at level
         // 3 gives 3 + 0.2 + 0.2 = 3.4.
         this.useTnt[0] = 3f;
@@ -51,7 +51,7 @@ public class BonusSettingsScript : MonoBehaviour
         this.useTnt[5] = 0.4f;
         this.useTnt[6] = 0.4f;
         this.useTnt[7] = 0.5f;
-        this.speedNitro = new int[8];
+        this.speedNitro = new int[BonusSettingsScript.maxLevel];
         this.speedNitro[0] = 22;
         this.speedNitro[1] = 1;
         this.speedNitro[2] = 1;
@@ -60,7 +60,7 @@ public class BonusSettingsScript : MonoBehaviour
         this.speedNitro[5] = 1;
         this.speedNitro[6] = 1;
         this.speedNitro[7] = 1;
-        this.durationNitro = new float[8];
+        this.durationNitro = new float[BonusSettingsScript.maxLevel];
         this.durationNitro[0] = 1.3f;
         this.durationNitro[1] = 0.1f;
         this.durationNitro[2] = 0.1f;
@@ -69,7 +69,7 @@ public class BonusSettingsScript : MonoBehaviour
         this.durationNitro[5] = 0.1f;
         this.durationNitro[6] = 0.1f;
         this.durationNitro[7] = 0.1f;
-        this.speedSeagull = new int[8];
+        this.speedSeagull = new int[BonusSettingsScript.maxLevel];
         this.speedSeagull[0] = 24;
         this.speedSeagull[1] = 1;
         this.speedSeagull[2] = 1;
@@ -78,7 +78,7 @@ public class BonusSettingsScript : MonoBehaviour
         this.speedSeagull[5] = 1;
         this.speedSeagull[6] = 1;
         this.speedSeagull[7] = 1;
-        this.durationSeagull = new float[8];
+        this.durationSeagull = new float[BonusSettingsScript.maxLevel];
         this.durationSeagull[0] = 2.3f;
         this.durationSeagull[1] = 0.1f;
         this.durationSeagull[2] = 0.1f;
@@ -87,7 +87,7 @@ public class BonusSettingsScript : MonoBehaviour
         this.durationSeagull[5] = 0.1f;
         this.durationSeagull[6] = 0.1f;
         this.durationSeagull[7] = 0.1f;
-        this.price = new int[8];
+        this.price = new int[BonusSettingsScript.maxLevel];
         this.price[0] = 5;
         this.price[1] = 10;
         this.price[2] = 100;
@@ -129,25 +129,24 @@ public class BonusSettingsScript : MonoBehaviour
     /// </summary>
     public int GetCurrSpeed(BonusSettingsScript.bonus currBonus)
     {
-        int num = 0;
-        int num2 = 0;
+        int speed = 0;
         if (currBonus == BonusSettingsScript.bonus.fly)
         {
-            num2 = this.settings.MyLevelSeagull;
-            for (int i = 0; i < num2; i++)
+            int level = this.settings.MyLevelSeagull;
+            for (int i = 0; i < level; i++)
             {
-                num += this.speedSeagull[i];
+                speed += this.speedSeagull[i];
             }
         }
         else if (currBonus == BonusSettingsScript.bonus.nitro)
         {
-            num2 = this.settings.MyLevelNitro;
-            for (int j = 0; j < num2; j++)
+            int level = this.settings.MyLevelNitro;
+            for (int i = 0; i < level; i++)
             {
-                num += this.speedNitro[j];
+                speed += this.speedNitro[i];
             }
         }
-        return num;
+        return speed;
     }
 
     /// <summary>
@@ -178,33 +177,32 @@ public class BonusSettingsScript : MonoBehaviour
 
     public float GetCurrDuration(BonusSettingsScript.bonus currBonus)
     {
-        float num = 0f;
-        int num2 = 0;
+        float duration = 0f;
         if (currBonus == BonusSettingsScript.bonus.fly)
         {
-            num2 = this.settings.MyLevelSeagull;
-            for (int i = 0; i < num2; i++)
+            int level = this.settings.MyLevelSeagull;
+            for (int i = 0; i < level; i++)
             {
-                num += this.durationSeagull[i];
+                duration += this.durationSeagull[i];
             }
         }
         else if (currBonus == BonusSettingsScript.bonus.tnt)
         {
-            num2 = this.settings.MyLevelTNT;
-            for (int j = 0; j < num2; j++)
+            int level = this.settings.MyLevelTNT;
+            for (int i = 0; i < level; i++)
             {
-                num += this.useTnt[j];
+                duration += this.useTnt[i];
             }
         }
         else if (currBonus == BonusSettingsScript.bonus.nitro)
         {
-            num2 = this.settings.MyLevelNitro;
-            for (int k = 0; k < num2; k++)
+            int level = this.settings.MyLevelNitro;
+            for (int i = 0; i < level; i++)
             {
-                num += this.durationNitro[k];
+                duration += this.durationNitro[i];
             }
         }
-        return num;
+        return duration;
     }
 
     /// <summary>
