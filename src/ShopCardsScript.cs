@@ -242,7 +242,6 @@ public class ShopCardsScript : MonoBehaviour
 
 	private OneCardScript.card StringToCard(string str)
 	{
-		OneCardScript.card toReturn = (OneCardScript.card)Enum.Parse(typeof(OneCardScript.card), str);
-		return toReturn;
+		return (OneCardScript.card)Enum.Parse(typeof(OneCardScript.card), str);
 	}
 }

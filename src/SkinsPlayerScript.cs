@@ -95,112 +95,112 @@ public class SkinsPlayerScript : MonoBehaviour
 		Refresh(skinsSettings.skinsSelected);
 	}
 
-	public void Refresh(SkinsSettingsScript.Skins tmp)
+	public void Refresh(SkinsSettingsScript.Skins skin)
 	{
 		// Refresh hides only the normal hat. Hats, eyes and material left by an earlier skin stay,
 		// so HideOldSkins must run first.
 		normalHat.SetActive(false);
-		if (tmp == SkinsSettingsScript.Skins.Render_Base_Skin)
+		if (skin == SkinsSettingsScript.Skins.Render_Base_Skin)
 		{
 			normalHat.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Hermes_Helmet)
+		if (skin == SkinsSettingsScript.Skins.Render_Hermes_Helmet)
 		{
 			hermes.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Hermit_Crab_Helmet)
+		if (skin == SkinsSettingsScript.Skins.Render_Hermit_Crab_Helmet)
 		{
 			bernard.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Inca)
+		if (skin == SkinsSettingsScript.Skins.Render_Inca)
 		{
 			inca.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Indiana_Jones)
+		if (skin == SkinsSettingsScript.Skins.Render_Indiana_Jones)
 		{
 			indiana.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Indigene)
+		if (skin == SkinsSettingsScript.Skins.Render_Indigene)
 		{
 			bowlcut.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Jack_Sparrow)
+		if (skin == SkinsSettingsScript.Skins.Render_Jack_Sparrow)
 		{
 			jackSparrow.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Lil_Kraken)
+		if (skin == SkinsSettingsScript.Skins.Render_Lil_Kraken)
 		{
 			lilKraken.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_One_Piece)
+		if (skin == SkinsSettingsScript.Skins.Render_One_Piece)
 		{
 			strawhat.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Pirate)
+		if (skin == SkinsSettingsScript.Skins.Render_Pirate)
 		{
 			pirateHat.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Skull)
+		if (skin == SkinsSettingsScript.Skins.Render_Skull)
 		{
 			skull.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Indian)
+		if (skin == SkinsSettingsScript.Skins.Render_Indian)
 		{
 			indian.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Crown)
+		if (skin == SkinsSettingsScript.Skins.Render_Crown)
 		{
 			crown.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Beer_Helmet)
+		if (skin == SkinsSettingsScript.Skins.Render_Beer_Helmet)
 		{
 			beer.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Conquistadore)
+		if (skin == SkinsSettingsScript.Skins.Render_Conquistadore)
 		{
 			conquistador.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Bonnet)
+		if (skin == SkinsSettingsScript.Skins.Render_Bonnet)
 		{
 			bonnet.SetActive(true);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Tropical_Forest)
+		if (skin == SkinsSettingsScript.Skins.Render_Tropical_Forest)
 		{
 			akuMask.SetActive(true);
 		}
 
 		// Eyes, Zombi, Helmet and Unicorn replace the normal eyes. Zombi, Helmet and Unicorn also
 		// swap the body material.
-		if (tmp == SkinsSettingsScript.Skins.Render_Eyes)
+		if (skin == SkinsSettingsScript.Skins.Render_Eyes)
 		{
 			onlyEyes.SetActive(true);
 			normalEyes.SetActive(false);
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Zombi)
+		if (skin == SkinsSettingsScript.Skins.Render_Zombi)
 		{
 			normalEyes.SetActive(false);
 			zombiEyes.SetActive(true);
 			bodyRenderer.material = materialZombi;
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Helmet)
+		if (skin == SkinsSettingsScript.Skins.Render_Helmet)
 		{
 			helmetdark.SetActive(true);
 			normalEyes.SetActive(false);
@@ -208,7 +208,7 @@ public class SkinsPlayerScript : MonoBehaviour
 			bodyRenderer.material = materialDarkHelmet;
 		}
 
-		if (tmp == SkinsSettingsScript.Skins.Render_Unicorn)
+		if (skin == SkinsSettingsScript.Skins.Render_Unicorn)
 		{
 			bodyRenderer.material = materialUnicorn;
 			unicorn.SetActive(true);

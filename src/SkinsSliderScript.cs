@@ -40,9 +40,9 @@ public class SkinsSliderScript : MonoBehaviour
 	
 	public void CheckValue()
 	{
-		int startBonus = skinsSettings.GetValueSkins(currSkin);
+		int cardCount = skinsSettings.GetValueSkins(currSkin);
 		// Shown out of 10, the cap applied in SkinsSettingsScript.
-		sliderText.text = startBonus + "/10";
-		mySlider.value = startBonus;
+		sliderText.text = cardCount + "/10";
+		mySlider.value = cardCount;
 	}
 }
